@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class GunSelectionText : MonoBehaviour
+{
+
+    public GunSelectionText()
+    {
+    }
+
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+}

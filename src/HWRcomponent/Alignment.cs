@@ -1,0 +1,12 @@
+namespace HWRcomponent {
+
+	public enum Alignment {
+		None,
+		LeftTop,
+		RightTop,
+		LeftBot,
+		RightBot,
+		MiddleTop,
+		MiddleBot
+	};
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class HelliEffect : MonoBehaviour
+{
+
+    public List<Component> components;
+
+    // Use this for initialization
+    void Start()
+    {
+        components = new List<Component>();
+        Component[] comps = GetComponents<Component>();
+        foreach (Component c in comps)
+        {
+            if (c != this)
+            {
+                components.Add(c);
+            }
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Input.GetKeyDown("return"))
+        {
+            foreach (Component c in components)
+            {
+                if ((c).GetType() == typeof(Transform))
+                {
+                    Debug.Log("Transform is here");
+                    continue;
+                }
+                MonoBehaviour cs = c.GetComponent<MonoBehaviour>();
+                cs.enabled = false;
+                Debug.Log(cs.GetComponent<MonoBehaviour>().name);
+            }
+        }
+    }
+}

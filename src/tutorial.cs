@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class tutorial: MonoBehaviour {
+	public GameObject player;
+	public  GameObject enemystart;
+	public GameObject gernade;
+	public GameObject btnnext;
+	
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+}
