@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class charterstop : MonoBehaviour {
+
+	public static bool lifeBarChecker;
+}
