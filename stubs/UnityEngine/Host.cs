@@ -16,6 +16,7 @@ namespace UnityEngine
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static readonly List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
 		static readonly List<Tuple<MonoBehaviour, string, double>> invokes = new List<Tuple<MonoBehaviour, string, double>>();
+		static readonly Dictionary<Tuple<Type, string, bool>, MethodInfo> methods = new Dictionary<Tuple<Type, string, bool>, MethodInfo>();
 		internal static int frame;
 		internal static double time;
 		internal static int pendingLevel = -1;
@@ -153,7 +154,7 @@ namespace UnityEngine
 			{
 				foreach (GameObject g in go.Subtree().ToList())
 				{
-					foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>()) b.StopAllCoroutines();
+					foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>()) { b.StopAllCoroutines(); behaviours.Remove(b); }
 					g.destroyed = true;
 					objects.Remove(g);
 				}
@@ -161,7 +162,7 @@ namespace UnityEngine
 			}
 			else if (obj is Component c)
 			{
-				if (c is MonoBehaviour b) b.StopAllCoroutines();
+				if (c is MonoBehaviour b) { b.StopAllCoroutines(); behaviours.Remove(b); }
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
 			}
@@ -181,6 +182,14 @@ namespace UnityEngine
 
 		/// <summary>A method of any visibility declared on the type or on one of its bases.</summary>
 		internal static MethodInfo FindMethod(Type type, string name, bool withArgument)
+		{
+			Tuple<Type, string, bool> key = Tuple.Create(type, name, withArgument);
+			MethodInfo cached;
+			if (!methods.TryGetValue(key, out cached)) methods[key] = cached = LookUp(type, name, withArgument);
+			return cached;
+		}
+
+		static MethodInfo LookUp(Type type, string name, bool withArgument)
 		{
 			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 			{
