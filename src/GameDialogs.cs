@@ -135,6 +135,12 @@ public class GameDialogs : MonoBehaviour
         }
     }
 
+    System.Collections.IEnumerator Delay()
+    {
+        yield return new WaitForSeconds(0.5f);
+        Application.Quit();
+    }
+
     public void ShowAdd()
     {
         if (adschkr)
@@ -161,11 +167,11 @@ public class GameDialogs : MonoBehaviour
         DisableVehControls(false);
         ShowAdd();
 
-        if (PlayerPrefs.GetInt("LevelOpen") < (Application.loadedLevel - 1))
+        if (PlayerPrefs.GetInt("levels") < (Application.loadedLevel - 1))
         {
-            PlayerPrefs.SetInt("LevelOpen", Application.loadedLevel - 1);
+            PlayerPrefs.SetInt("levels", Application.loadedLevel - 1);
         }
-        int level = PlayerPrefs.GetInt("LevelOpen");
+        int level = PlayerPrefs.GetInt("levels");
         print("LevelOpen..... = " + level);
     }
     public void Dia_Failed()
