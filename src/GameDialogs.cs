@@ -241,6 +241,7 @@ public class GameDialogs : MonoBehaviour
         Dia_Paused(false);
         TimeController.isGamePaused = false;
         Time.timeScale = 1;
+        AudioListener.volume = 1;
     }
 
     public void btn_Sniper()

@@ -115,6 +115,7 @@ namespace Game.Tests
 			Assert.False(Controls);
 			d.Btn_Resume();
 			Assert.Equal(1f, Time.timeScale);
+			Assert.Equal(1f, AudioListener.volume);
 			Assert.False(d.paused.activeSelf || d.allBG.activeSelf);
 			Assert.True(d.Player.activeSelf && d.joyStick.activeSelf && d.btn_Punch.activeSelf);
 
