@@ -110,7 +110,7 @@ public class dialoge1 : MonoBehaviour {
 	}
 
 	void DeActiveUIlable(){
-		
+		missionTextMesh.gameObject.SetActive(false);
 	}
 	IEnumerator dialoge2(){
 		yield return new WaitForSeconds(t1);
