@@ -97,10 +97,9 @@ public class BulletHit : MonoBehaviour
 
 	public void ScoreIncrease(int a)
 	{
-		// The saved total grows by the new running score, not by a: with scoreUp at 100 and a at
-		// 50, scoreUp becomes 150 and "Score" gains 150.
+		// The running score and the saved total both grow by a.
 		scoreUp = scoreUp + a;
 		scoreCal.text = scoreUp.ToString ();
-		PlayerPrefs.SetInt("Score",scoreUp+PlayerPrefs.GetInt("Score"));
+		PlayerPrefs.SetInt("Score",a+PlayerPrefs.GetInt("Score"));
 	}
 }

@@ -91,14 +91,13 @@ public class LevelSelectionSceneScript : MonoBehaviour
 		
 		GetComponent<AudioSource>().PlayOneShot(sound_touch);
 		
-	  // Picture indexes are zero-based, so with unlockedLevels at 3, pictures 0 to 2 pass. The
-	  // loaded scene comes from the saved count rather than from temp: with 'levels' at 3, scene 5
-	  // loads.
+	  // Picture indexes are zero-based, so with unlockedLevels at 3, pictures 0 to 2 pass. Picture
+	  // temp loads scene temp+3: picture 0 is scene 3.
 	  if(temp < unlockedLevels)
 	  { 
 		  PlayerPrefs.Save();
 		loading.SetActive(true);
-				Application.LoadLevel(PlayerPrefs.GetInt("levels")+2);
+				Application.LoadLevel(temp+3);
 	  }
 		else
 		{

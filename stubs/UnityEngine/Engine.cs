@@ -128,7 +128,7 @@ namespace UnityEngine
 		static Type Find(string className)
 		{
 			Type t = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(className)).FirstOrDefault(x => x != null);
-			return t ?? throw new TypeLoadException("java.lang.ClassNotFoundException: " + className);
+			return t ?? Type.GetType(className + ", Plugins") ?? throw new TypeLoadException("java.lang.ClassNotFoundException: " + className);
 		}
 
 		public T CallStatic<T>(string methodName, params object[] args) { return (T)Invoke(methodName, args, null); }
