@@ -178,7 +178,7 @@ public class bar : MonoBehaviour {
     void healthbtn()
 	{
 		print ("btnpress");
-		if(onblood==true)
+		if(healtbtnchecker==true)
 		{
 
            
