@@ -380,22 +380,6 @@ public class gunparticles : MonoBehaviour {
 		yield return new WaitForSeconds (1f);
 		check = true;
 	}
-
-	IEnumerator particleStart2(){
-		
-		yield return new WaitForSeconds (0.1f);
-		clone = Instantiate (chunks, position.transform.position, position.transform.rotation) as GameObject;
-	}
-
-	IEnumerator particleStart(){
-		
-		for(int i=0;i<=100;i++)
-		{
-			yield return new WaitForSeconds (0.5f);
-			print ("fireeeeeee");
-			clone = Instantiate (chunks, position.transform.position, position.transform.rotation) as GameObject;
-		}
-	}
 }
 
 public class gunparticles1 : MonoBehaviour {
@@ -429,22 +413,6 @@ public class gunparticles1 : MonoBehaviour {
 		
 		yield return new WaitForSeconds (1f);
 		check = true;
-	}
-
-	IEnumerator particleStart2(){
-		
-		yield return new WaitForSeconds (0.1f);
-		clone = Instantiate (chunks, position.transform.position, position.transform.rotation) as GameObject;
-	}
-
-	IEnumerator particleStart(){
-		
-		for(int i=0;i<=100;i++)
-		{
-			yield return new WaitForSeconds (0.5f);
-			print ("fireeeeeee");
-			clone = Instantiate (chunks, position.transform.position, position.transform.rotation) as GameObject;
-		}
 	}
 }
 
@@ -480,22 +448,6 @@ public class gunparticles2 : MonoBehaviour {
 		yield return new WaitForSeconds (1f);
 		check = true;
 	}
-
-	IEnumerator particleStart2(){
-		
-		yield return new WaitForSeconds (0.1f);
-		clone = Instantiate (chunks, position.transform.position, position.transform.rotation) as GameObject;
-	}
-
-	IEnumerator particleStart(){
-		
-		for(int i=0;i<=100;i++)
-		{
-			yield return new WaitForSeconds (0.5f);
-			print ("fireeeeeee");
-			clone = Instantiate (chunks, position.transform.position, position.transform.rotation) as GameObject;
-		}
-	}
 }
 
 public class gunparticles11 : MonoBehaviour {
@@ -529,21 +481,5 @@ public class gunparticles11 : MonoBehaviour {
 		
 		yield return new WaitForSeconds (1f);
 		check = true;
-	}
-
-	IEnumerator particleStart2(){
-		
-		yield return new WaitForSeconds (0.1f);
-		clone = Instantiate (chunks, position.transform.position, position.transform.rotation) as GameObject;
-	}
-
-	IEnumerator particleStart(){
-		
-		for(int i=0;i<=100;i++)
-		{
-			yield return new WaitForSeconds (0.5f);
-			print ("fireeeeeee");
-			clone = Instantiate (chunks, position.transform.position, position.transform.rotation) as GameObject;
-		}
 	}
 }

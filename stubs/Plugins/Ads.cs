@@ -37,16 +37,10 @@ namespace com.unity.exitdialog
 	public class MainActivity
 	{
 		static MainActivity current;
-		bool created;
 
 		public static MainActivity instance() { return current ?? (current = new MainActivity()); }
 
-		public void CreateExitDialog()
-		{
-			created = true;
-			Debug.Log("ExitDialog.CreateExitDialog");
-		}
-
-		public void ShowExitDialog() { Debug.Log(created ? "ExitDialog.ShowExitDialog" : "ExitDialog.ShowExitDialog before CreateExitDialog"); }
+		public void CreateExitDialog() { Debug.Log("ExitDialog.CreateExitDialog"); }
+		public void ShowExitDialog() { Debug.Log("ExitDialog.ShowExitDialog"); }
 	}
 }

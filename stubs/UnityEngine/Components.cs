@@ -18,7 +18,6 @@ namespace UnityEngine
 		public bool isPlaying { get { return playing; } }
 
 		public void Play() { playing = true; played.Add(clip); }
-		public void Stop() { playing = false; }
 		public void PlayOneShot(AudioClip clip) { played.Add(clip); }
 	}
 
@@ -41,7 +40,6 @@ namespace UnityEngine
 		public bool Play(string animation) { current = animation; playing = true; return true; }
 		public void CrossFade(string animation) { Play(animation); }
 		public void CrossFade(string animation, float fadeLength) { Play(animation); }
-		public void Stop() { playing = false; }
 		public void Stop(string name) { if (current == name) playing = false; }
 	}
 

@@ -37,9 +37,8 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
 
-		/// <summary>By name, such as "return" or "escape".</summary>
+		/// <summary>By name, such as "return".</summary>
 		public static bool GetKeyDown(string name) { return GetKeyDown(Key(name)); }
-		public static bool GetKeyUp(string name) { return GetKeyUp(Key(name)); }
 
 		static KeyCode Key(string name)
 		{
@@ -60,11 +59,8 @@ namespace UnityEngine
 		public static int loadedLevel;
 		public static string loadedLevelName = "";
 
-		/// <summary>Host part: the scene names in build order, so that a load by name gives an index.</summary>
-		public static string[] scenesInBuild = new string[0];
-
 		public static void LoadLevel(int index) { Host.pendingLevel = index; Host.pendingLevelName = null; }
-		public static void LoadLevel(string name) { Host.pendingLevel = Array.IndexOf(scenesInBuild, name); Host.pendingLevelName = name; }
+		public static void LoadLevel(string name) { Host.pendingLevel = -1; Host.pendingLevelName = name; }
 
 		public static void Quit()
 		{

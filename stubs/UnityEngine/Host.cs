@@ -3,7 +3,6 @@
 // and the level load that are due), sets input for the next frame and resets all engine state.
 // An exception in a script is written to the log and the frame goes on, as in Unity.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -54,7 +53,6 @@ namespace UnityEngine
 			Application.platform = RuntimePlatform.LinuxPlayer;
 			Application.loadedLevel = 0;
 			Application.loadedLevelName = "";
-			Application.scenesInBuild = new string[0];
 			PlayerPrefs.DeleteAll();
 			AudioListener.volume = 1f;
 			Random.source = new System.Random(0);
@@ -206,8 +204,7 @@ namespace UnityEngine
 			if (m == null) return;
 			try
 			{
-				object result = m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { arg });
-				if (result is IEnumerator routine) b.StartCoroutine(routine);
+				m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { arg });
 			}
 			catch (Exception e) { Report(e); }
 		}

@@ -38,12 +38,6 @@ namespace UnityEngine
 
 		public override string ToString() { return name; }
 
-		public static Object Instantiate(Object original)
-		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
-			return Host.Clone(source, original, source.transform.position, source.transform.rotation);
-		}
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
@@ -74,8 +68,6 @@ namespace UnityEngine
 		[NonSerialized] internal List<Component> components = new List<Component>();
 		bool active = true;
 		string objectTag = "Untagged";
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{
@@ -211,11 +203,9 @@ namespace UnityEngine
 		internal override bool IsDestroyed { get { return destroyed || owner == null || owner.destroyed; } }
 
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
 		public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
 		public void SendMessage(string methodName, object value = null) { owner.SendMessage(methodName, value); }
-		public void SendMessageUpwards(string methodName, object value = null) { owner.SendMessageUpwards(methodName, value); }
 	}
 
 	public class Behaviour : Component
@@ -318,7 +308,6 @@ namespace UnityEngine
 		[NonSerialized] internal List<Transform> children = new List<Transform>();
 
 		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
-		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
 		public Vector3 localScale { get { return localScl; } set { localScl = value; } }
 
 		/// <summary>Setting the parent keeps the world position and rotation, as in Unity.</summary>
@@ -338,7 +327,6 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 
 		public Vector3 lossyScale
@@ -358,7 +346,7 @@ namespace UnityEngine
 			set { localRot = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
