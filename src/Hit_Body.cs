@@ -55,8 +55,8 @@ public class Hit_Body : AS_BulletHiter
 		base.OnHit(hit, bullet);
         Debug.Log("hit name is = " + hit.collider.name);
         // Each of the ten blocks runs when the collider's tag matches or when the matching static
-        // head flag is set, whatever collider was hit. The blocks are independent ifs, so one hit
-        // can run several of them.
+        // head flag is still set, which lasts from a head hit until the next Update, whatever
+        // collider was hit then. The blocks are independent ifs, so one hit can run several of them.
         if (hit.collider.gameObject.tag == "ene1"|| Hit_Head.head1)
         {
             obj = hit.collider.gameObject;
@@ -227,40 +227,45 @@ public class Hit_Body : AS_BulletHiter
 
             if (Hit_Head.head1) 
             {
-                // On every frame a head flag is true, it raises the matching ene flag. Head flags
-                // are cleared only in Hit_Head.Start, so the matching counter below grows by one
-                // per frame while the flag stays set.
+                // A set head flag raises the matching ene flag once and is then cleared, so the
+                // matching counter below grows by one for each head hit.
                 ene1 = true;
+                Hit_Head.head1 = false;
                 Debug.Log("hit ene1");
     
             }
             if (Hit_Head.head2)
             {
                 ene2 = true;
+                Hit_Head.head2 = false;
                 Debug.Log("hit ene2");
                 
             }
             if (Hit_Head.head3)
             {
                 ene3 = true;
+                Hit_Head.head3 = false;
                 Debug.Log("hit ene3");
                 
             }
             if (Hit_Head.head4)
             {
                 ene4 = true;
+                Hit_Head.head4 = false;
                 Debug.Log("hit ene4");
 
             }
             if (Hit_Head.head5)
             {
                 ene5 = true;
+                Hit_Head.head5 = false;
                 Debug.Log("hit ene5");
 
             }
             if (Hit_Head.head6)
             {
                 ene6 = true;
+                Hit_Head.head6 = false;
                 Debug.Log("hit ene6");
                 
                 if (Application.loadedLevel == 15 || Application.loadedLevel == 16 || Application.loadedLevel == 17)
@@ -271,12 +276,14 @@ public class Hit_Body : AS_BulletHiter
             if (Hit_Head.head7)
             {
                 ene7 = true;
+                Hit_Head.head7 = false;
                 Debug.Log("hit ene7");
                 
             }
             if (Hit_Head.head8)
             {
                 ene8 = true;
+                Hit_Head.head8 = false;
                 Debug.Log("hit ene8");
 
                 if (Application.loadedLevel == 15 || Application.loadedLevel == 16 || Application.loadedLevel == 17)
@@ -287,12 +294,14 @@ public class Hit_Body : AS_BulletHiter
             if (Hit_Head.head9)
             {
                 ene9 = true;
+                Hit_Head.head9 = false;
                 Debug.Log("hit ene9");
                 
             }
             if (Hit_Head.head10)
             {
                 ene10 = true;
+                Hit_Head.head10 = false;
                 Debug.Log("hit ene10");
 
             }

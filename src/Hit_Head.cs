@@ -1,7 +1,8 @@
 /*
  * Handles head hits by applying triple bullet damage to the root Status and then setting one of
  * ten static head flags chosen by the collider's tag. Hit_Body reads these flags in OnHit and
- * Update to count hits and react for the matching enemy. Only Start clears them.
+ * Update to count hits and react for the matching enemy. Hit_Body.Update clears each flag once it
+ * has counted it, and Start clears them all.
  */
 using UnityEngine;
 
@@ -43,7 +44,7 @@ public class Hit_Head : AS_BulletHiter
        base.OnHit(hit, bullet);
        Debug.Log("hit name = " + hit.collider.name);
        // The tags hit_head1 to hit_head10 map one-to-one onto head1 to head10, and a flag once set
-       // stays true until the next Start.
+       // stays true until Hit_Body.Update counts it.
        if (hit.collider.gameObject.tag == "hit_head1")
        {
            head1 = true;

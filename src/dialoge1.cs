@@ -52,8 +52,9 @@ public class dialoge1 : MonoBehaviour {
 	}
 
 	public void StartMissionMessage(float showtime,string str){
-		// Cancels any typing still running; each stage starts its successor only after this call,
-		// or that successor would be cancelled too.
+		// Cancels any typing still running and the last line's pending hide; each stage starts its
+		// successor only after this call, or that successor would be cancelled too.
+		CancelInvoke ("DeActiveUIlable");
 		StopAllCoroutines ();
 		missionTextMesh.gameObject.SetActive(true);
 		isMissionTyping = false;  

@@ -145,6 +145,8 @@ namespace UnityEngine
 			invokes.Add(Tuple.Create(b, methodName, time + t));
 		}
 
+		internal static void CancelInvoke(MonoBehaviour b, string methodName) { invokes.RemoveAll(i => i.Item1 == b && i.Item2 == methodName); }
+
 		static void DestroyNow(Object obj)
 		{
 			if (!obj) return;

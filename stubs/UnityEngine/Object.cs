@@ -296,6 +296,9 @@ namespace UnityEngine
 		/// <summary>Calls the method after time scaled seconds.</summary>
 		public void Invoke(string methodName, float time) { Host.ScheduleInvoke(this, methodName, time); }
 
+		/// <summary>Drops this behaviour's pending Invoke calls of that name.</summary>
+		public void CancelInvoke(string methodName) { Host.CancelInvoke(this, methodName); }
+
 		public static void print(object message) { Debug.Log(message); }
 	}
 

@@ -30,9 +30,11 @@ namespace Game.Tests
 		public void MissionLinesTypeWithClipHideWhenDoneThenSuccess()
 		{
 			dialoge1 d = Mission(3, out GameDialogs dialogs);
+			d.t5 = 1f;
+			d.d6 = "Follow that truck";
 			GameObject text = d.missionTextMesh.gameObject;
 			Host.Step();
-			for (int k = 0; k < 6; k++)
+			for (int k = 0; k < 5; k++)
 			{
 				// Each line starts 3.5 s after the last: t, then half a second with the text off.
 				Host.Run(0.12f);
@@ -42,16 +44,28 @@ namespace Game.Tests
 				Assert.True(text.activeSelf);
 				// The clip also sounds once more, with no letter, when the run finds the line done.
 				Assert.Equal(3 * k + 2, d.audioSource.played.Count(c => c == d.clip));
+				if (k == 4) break;
 				Host.Run(2.1f);
 				Assert.False(text.activeSelf);
-				if (k < 5) Host.Run(1.12f);
+				Host.Run(1.12f);
 			}
-			Host.Run(7f);
+			// The last line starts 1.5 s after the fifth, before the fifth's hide is due: that hide
+			// is dropped, and the long line stays shown while it types and 2 s after.
+			Host.Run(2.07f);
+			Assert.True(text.activeSelf);
+			Assert.Equal("Follow t", d.missionTextMesh.text);
+			Host.Run(1f);
+			Assert.Equal(d.d6, d.missionTextMesh.text);
+			Host.Run(1.9f);
+			Assert.True(text.activeSelf);
+			Host.Run(0.1f);
+			Assert.False(text.activeSelf);
+			Host.Run(5.6f);
 			Assert.False(dialogs.success.activeSelf);
-			Host.Run(0.2f);
+			Host.Run(0.1f);
 			Assert.True(dialogs.success.activeSelf);
 			Assert.False(text.transform.parent.gameObject.activeSelf);
-			Assert.Equal(18, d.audioSource.played.Count);
+			Assert.Equal(33, d.audioSource.played.Count);
 			Assert.False(Logged("Exception"));
 		}
 

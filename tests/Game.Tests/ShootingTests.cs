@@ -106,20 +106,35 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void HeadHitTriplesDamageAndCounts()
+		public void HeadHitTriplesDamageAndCountsOnce()
 		{
-			Hit_Body body = Body("ene1", new Vector3(0, 0, 10));
+			Hit_Body body = Body("ene3", new Vector3(0, 0, 10)), other = Body("ene2", new Vector3(5, 0, 10));
 			Hit_Head h = Add<Hit_Head>("head", new Vector3(0, 1, 10), typeof(BoxCollider), typeof(AudioSource));
-			h.tag = "hit_head1";
+			h.tag = "hit_head3";
 			h.RootObject = body.gameObject;
 			h.HitSound = clip;
+			// The health box carries no Status.
+			Hit_Body box = Add<Hit_Body>("health", new Vector3(10, 0, 10), typeof(BoxCollider), typeof(AudioSource));
+			box.tag = "health";
+			box.RootObject = box.gameObject;
+			box.healtbox = box.gameObject;
+			box.healthboxbtn = Make("health button");
+			box.healthboxbtn.SetActive(false);
 			Host.Step();
 
 			Fire(h);
 			Assert.Equal(new[] { clip }, h.GetComponent<AudioSource>().played);
-			Assert.True(body.GetComponent<Status>().hp == 70 && Hit_Head.head1);
+			Assert.True(body.GetComponent<Status>().hp == 70 && Hit_Head.head3);
+			Host.Run(0.5f);
+			Assert.Equal(1, Hit_Body.enemycount3);
+
+			// Later hits count for their own enemy alone.
+			Fire(other);
 			Host.Step();
-			Assert.Equal(1, Hit_Body.enemycount1);
+			Assert.True(Hit_Body.enemycount2 == 1 && Hit_Body.enemycount3 == 1);
+			Fire(box);
+			Assert.True(!box.gameObject.activeSelf && box.healthboxbtn.activeSelf);
+			Assert.False(Logged("Exception"));
 		}
 
 		[Fact]
