@@ -27,7 +27,8 @@ public class dialoge1 : MonoBehaviour {
 	public float t4;
 	public float t5;
 	/// <summary>
-	/// Index of the next letter to append; only the dialogeN stages reset it to 0.
+	/// Index of the next letter to append; StartMissionMessage(float, string) and the dialogeN
+	/// stages reset it to 0.
 	/// </summary>
 	int l;
 
@@ -52,10 +53,13 @@ public class dialoge1 : MonoBehaviour {
 	}
 
 	public void StartMissionMessage(float showtime,string str){
-		// Cancels any typing still running and the last line's pending hide; each stage starts its
-		// successor only after this call, or that successor would be cancelled too.
+		// Cancels any typing still running and the last line's pending hide, and starts the new
+		// line empty from its first letter; each stage starts its successor only after this call,
+		// or that successor would be cancelled too.
 		CancelInvoke ("DeActiveUIlable");
 		StopAllCoroutines ();
+		l = 0;
+		missionTextMesh.text = string.Empty;
 		missionTextMesh.gameObject.SetActive(true);
 		isMissionTyping = false;  
 		StartCoroutine (MissionCorutine (showtime,str));
@@ -115,8 +119,8 @@ public class dialoge1 : MonoBehaviour {
 	}
 	IEnumerator dialoge2(){
 		yield return new WaitForSeconds(t1);
-		// l goes back to 0 and the text is emptied, so the next line starts at its first letter
-		// and does not append to the old one.
+		// l goes back to 0 and the text is emptied while the line is hidden; a line still typing
+		// goes on through the gap, so StartMissionMessage clears both again for the next line.
 		l = 0;
 		missionTextMesh.gameObject.SetActive(false);
 		missionTextMesh.text=string.Empty;

@@ -30,11 +30,19 @@ namespace Game.Tests
 		public void MissionLinesTypeWithClipHideWhenDoneThenSuccess()
 		{
 			dialoge1 d = Mission(3, out GameDialogs dialogs);
-			d.t5 = 1f;
+			d.t1 = d.t5 = 1f;
+			d.d1 = "Breaking news today";
 			d.d6 = "Follow that truck";
 			GameObject text = d.missionTextMesh.gameObject;
 			Host.Step();
-			for (int k = 0; k < 5; k++)
+			// The first line outlasts its 1 s wait: it is hidden mid-line and types on through the
+			// half second gap, and is cut when the second line starts, empty, at its first letter.
+			Host.Run(0.12f);
+			Assert.Equal("B", d.missionTextMesh.text);
+			Host.Run(1f);
+			Assert.False(text.activeSelf);
+			Host.Run(0.38f);
+			for (int k = 1; k < 5; k++)
 			{
 				// Each line starts 3.5 s after the last: t, then half a second with the text off.
 				Host.Run(0.12f);
@@ -42,8 +50,9 @@ namespace Game.Tests
 				Host.Run(0.16f);
 				Assert.Equal(lines[k], d.missionTextMesh.text);
 				Assert.True(text.activeSelf);
-				// The clip also sounds once more, with no letter, when the run finds the line done.
-				Assert.Equal(3 * k + 2, d.audioSource.played.Count(c => c == d.clip));
+				// 14 clips for the first line's letters; then 3 a line, as the clip also sounds once
+				// more, with no letter, when the run finds the line done.
+				Assert.Equal(3 * k + 13, d.audioSource.played.Count(c => c == d.clip));
 				if (k == 4) break;
 				Host.Run(2.1f);
 				Assert.False(text.activeSelf);
@@ -65,7 +74,7 @@ namespace Game.Tests
 			Host.Run(0.1f);
 			Assert.True(dialogs.success.activeSelf);
 			Assert.False(text.transform.parent.gameObject.activeSelf);
-			Assert.Equal(33, d.audioSource.played.Count);
+			Assert.Equal(44, d.audioSource.played.Count);
 			Assert.False(Logged("Exception"));
 		}
 
