@@ -1,9 +1,9 @@
 /*
  * Casts a ray 2 units ahead of this object and reacts to what it hits, keeping its results in
  * static fields that other scripts read. On an Enemy it stores the target, disables the enemy's
- * charterscript2 and changes its animation once. On a police object it plays a kick and starts a
- * timed escort step that moves the object, retags it and sets the enemy ene5 walking. Start resets
- * every static, because statics keep their values across scene loads.
+ * charterscript2 and changes its animation once. On a police object it plays a kick and starts, once
+ * for that object, a timed escort step that moves it, retags it and sets the enemy ene5 walking.
+ * Start resets every static, because statics keep their values across scene loads.
  */
 using System.Collections;
 using UnityEngine;
@@ -99,7 +99,7 @@ public class DetectEnemyNum : MonoBehaviour
                 bar2.playerHealth = false;
             }
             
-            if(hit.collider.tag=="police")
+            if(hit.collider.tag=="police" && obj != hit.collider.gameObject)
             {
                 enemyDetector.aniController = true;
                 transform.GetComponentInParent<Animation>().CrossFade("kick");

@@ -88,9 +88,8 @@ public class Enemy2 : MonoBehaviour {
 		
 
 		if (Physics.Raycast (transform.position, -Vector3.up, out hit, 10.0f) && hit.collider.tag == "scene") {
-						// The lift is scaled by deltaTime: at 60 frames per second it is about
-						// 0.0017 units above the ground hit.
-						transform.position = hit.point + Vector3.up * 0.1f * Time.deltaTime;
+						// The body stands 0.1 units above the ground hit.
+						transform.position = hit.point + Vector3.up * 0.1f;
 				}
 	
 		if (CalculateDistance (transform.position, Target.position) > farDist && FPSInputController.check != 1) {

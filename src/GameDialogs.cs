@@ -187,7 +187,7 @@ public class GameDialogs : MonoBehaviour
     public void Dia_Paused(bool a)
     {
         AudioListener.volume = 0;
-        bar.gamepaused = true;
+        bar.gamepaused = a;
         Time.timeScale = 0;
         paused.SetActive(a);
         allBG.SetActive(a);
@@ -219,7 +219,7 @@ public class GameDialogs : MonoBehaviour
             joyStick.SetActive(a);
         }
         btn_Punch.SetActive(a);
-        playerhealth.barstop = true;
+        playerhealth.barstop = !a;
     }
     public void Btn_Main()
     {

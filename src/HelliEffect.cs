@@ -32,7 +32,8 @@ public class HelliEffect : MonoBehaviour
                     Debug.Log("Transform is here");
                     continue;
                 }
-                MonoBehaviour cs = c.GetComponent<MonoBehaviour>();
+                MonoBehaviour cs = c as MonoBehaviour;
+                if (cs == null) continue;
                 cs.enabled = false;
                 Debug.Log(cs.GetComponent<MonoBehaviour>().name);
             }

@@ -45,6 +45,7 @@ public class HelliFollow : MonoBehaviour
     {
         if (!colCheck)
         {
+            colCheck = true;
             target.gameObject.GetComponent<FPSInputController>().enabled = true;
             fadeOutMusicCheck = true;
             StartCoroutine("HelliFanOff", 3f);

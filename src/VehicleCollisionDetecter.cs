@@ -75,7 +75,7 @@ public class VehicleCollisionDetecter : MonoBehaviour
             col.transform.GetComponentInParent<charterscript2>().enabled = false;
             tag = col.collider.GetComponentInParent<charterscript2>().tag;
             print("trafic car collided" + tag);
-            StartCoroutine("addCharterScripttoTraficCar");
+            StartCoroutine("addCharterScripttoTraficCar", tag);
         }
         else if (col.collider.tag == "Enemy")
         {
@@ -182,7 +182,7 @@ public class VehicleCollisionDetecter : MonoBehaviour
         yield return new WaitForSeconds(1f);
         GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
     }
-    IEnumerator addCharterScripttoTraficCar()
+    IEnumerator addCharterScripttoTraficCar(int tag)
     {
         yield return new WaitForSeconds(3);
         traficCars[tag - 1].GetComponent<charterscript2>().enabled = true;

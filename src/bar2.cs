@@ -41,9 +41,10 @@ public class bar2 : MonoBehaviour {
             }
           
         }
-        if (transform.localScale.x <=0f)
+        if (transform.localScale.x <=0f && !barstop)
         {
             playerHealth = false;
+            barstop = true;
             StartCoroutine("lvlfailed");
 
         }

@@ -73,6 +73,7 @@ public class enemyDetector : MonoBehaviour
 	public static int enemyLifeCount = 0;	
 	
 	private AudioSource audio;
+	bool enemyActing;
 	public Material newMaterial;
 
 	public AudioClip reactSound;
@@ -758,7 +759,9 @@ public class enemyDetector : MonoBehaviour
 			bar2.playerHealth = false;
 			enemyCanAct = false;		
 			enemyLifeCount = 0;	
-			StopAllCoroutines();
+			StopCoroutine("enemyAction");
+			StopCoroutine("playerReact");
+			enemyActing = false;
 			DetectEnemyNum.anicontroller = true;
 		}
 		
@@ -766,13 +769,14 @@ public class enemyDetector : MonoBehaviour
 		{
 			if(distance < 1.5f)
 				{
-					if(Application.loadedLevel != 4 )
-					{StartCoroutine("enemyAction");}
+					if(Application.loadedLevel != 4 && !enemyActing)
+					{enemyActing = true; StartCoroutine("enemyAction");}
 				}
 		}
 		else if(enemyCanAct == true)
 		{
 			StopCoroutine("enemyAction");                                  	
+			enemyActing = false;
 		}
 
 		if(Enemies[DetectEnemyNum.enemyTag-1])
@@ -915,15 +919,15 @@ public class enemyDetector : MonoBehaviour
 
 	IEnumerator enemyDeath()
 	{	
-
-		Enemies[DetectEnemyNum.enemyTag-1].GetComponent<distanceMeter>().enabled = false;
-		Enemies[DetectEnemyNum.enemyTag-1].GetComponent<BoxCollider>().enabled = false;
+		GameObject dying = Enemies[DetectEnemyNum.enemyTag-1];
+		dying.GetComponent<distanceMeter>().enabled = false;
+		dying.GetComponent<BoxCollider>().enabled = false;
 		yield return new WaitForSeconds(0.3f);
 		audio.PlayOneShot(deathSound);
-		Enemies[DetectEnemyNum.enemyTag-1].GetComponent<Animation>().CrossFade("death");
+		dying.GetComponent<Animation>().CrossFade("death");
 		
 				yield return new WaitForSeconds(2f);
-		Destroy(Enemies[DetectEnemyNum.enemyTag-1].gameObject);
+		Destroy(dying.gameObject);
 		
 				
 		TimeController.enemyCounter += 1;

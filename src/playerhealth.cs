@@ -65,7 +65,7 @@ public class playerhealth : MonoBehaviour {
 	{
 		if(Magzine<=0 && checking == false)
 		{
-			Magzine=1;
+			Magzine=0;
 			bullet.text="0";
 			bulletfinish.text ="You have used all the Bullets.";
 			StartCoroutine("lvlfailed");

@@ -184,19 +184,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void HelliEffectOnReturnSwitchesOffTheFirstBehaviourForEachComponent()
+		public void HelliEffectOnReturnSwitchesOffTheObjectsOtherBehaviours()
 		{
 			GameObject heli = Make("Heli", typeof(HelliRotor), typeof(HelliEffect), typeof(AudioSource), typeof(RadarSystem));
 			Host.Step();
 			Assert.True(heli.GetComponent<HelliRotor>().enabled);
 			Host.KeyDown(KeyCode.Return);
 			Host.Step();
-			// c.GetComponent<MonoBehaviour>() is HelliRotor for every component, so RadarSystem stays on.
-			Assert.False(heli.GetComponent<HelliRotor>().enabled);
-			Assert.True(heli.GetComponent<RadarSystem>().enabled);
-			Assert.True(heli.GetComponent<HelliEffect>().enabled);
+			Assert.False(heli.GetComponent<HelliRotor>().enabled || heli.GetComponent<RadarSystem>().enabled);
+			Assert.True(heli.GetComponent<HelliEffect>().enabled && heli.GetComponent<AudioSource>().enabled);
 			Assert.Equal(1, Host.log.Count(l => l == "Transform is here"));
-			Assert.Equal(3, Host.log.Count(l => l == "Heli"));
+			Assert.Equal(2, Host.log.Count(l => l == "Heli"));
 		}
 
 		[Fact]

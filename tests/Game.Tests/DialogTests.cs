@@ -116,6 +116,7 @@ namespace Game.Tests
 			d.Btn_Resume();
 			Assert.Equal(1f, Time.timeScale);
 			Assert.Equal(1f, AudioListener.volume);
+			Assert.False(bar.gamepaused || playerhealth.barstop);
 			Assert.False(d.paused.activeSelf || d.allBG.activeSelf);
 			Assert.True(d.Player.activeSelf && d.joyStick.activeSelf && d.btn_Punch.activeSelf);
 

@@ -75,6 +75,7 @@ namespace Game.Tests
 			Host.Run(1.3f);
 			Assert.True(Anim(e).IsPlaying("punch"));
 			Assert.True(Anim(p).IsPlaying("react"));
+			Assert.Equal(2, C<AudioSource>(p).played.Count);
 			Assert.InRange(bar.transform.localScale.x, 0.4f, 0.6f);
 
 			d.btn_Punch();
@@ -93,8 +94,12 @@ namespace Game.Tests
 			Assert.True(Anim(e).IsPlaying("death"));
 			Assert.False(marks.gameObject.activeSelf);
 			Assert.True(e);
+			// A second enemy steps into the front ray, out of reach: the first one still dies.
+			GameObject e2 = d.Enemies[1] = Enemy(2, new Vector3(0, 0, 1.8f));
+			C<LookAtTarget>(e2).target = p.transform;
 			Host.Run(2f);
 			Assert.False(e);
+			Assert.True(e2);
 			Assert.Equal(kills + 1, TimeController.enemyCounter);
 		}
 
@@ -172,6 +177,7 @@ namespace Game.Tests
 			Host.Run(0.6f);
 			Assert.Equal("done", police.tag);
 			Assert.True(DetectEnemyNum.hasEscaped);
+			Assert.Single(Host.log.FindAll(l => l.Contains("SetTar2")));
 			Assert.True(C<charterscript2>(ls.ene5).enabled);
 			Assert.True(Anim(ls.ene5).IsPlaying("walk"));
 		}
@@ -236,6 +242,11 @@ namespace Game.Tests
 			Assert.False(bar2.playerHealth);
 			Assert.True(dia.failed.activeSelf);
 			Assert.Equal(0f, Time.timeScale);
+			Host.Run(0.2f);
+			dia.failed.SetActive(false);
+			Time.timeScale = 1;
+			Host.Run(0.2f);
+			Assert.False(dia.failed.activeSelf);
 		}
 
 		[Theory]

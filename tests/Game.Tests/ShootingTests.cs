@@ -229,7 +229,7 @@ namespace Game.Tests
 			e.fireSpark.gameObject.SetActive(false);
 			Host.Step();
 
-			Assert.InRange(body.transform.position.y, -0.5f, -0.49f);
+			Assert.Equal(-0.4f, body.transform.position.y, 4);
 			Vector3 point = e.targetPosition;
 			for (int i = e.timethink; i >= 0; i--) Host.Step();
 			Assert.NotEqual(point, e.targetPosition);
