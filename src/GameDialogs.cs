@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 public class GameDialogs : MonoBehaviour
 {
@@ -30,7 +29,7 @@ public class GameDialogs : MonoBehaviour
     public GameObject btn_Paused;
     public static bool ads;
     public static bool restartcar;
-    public static Boolean adschkr = true;
+    public static bool adschkr = true;
     public Camera Cam;
     RaycastHit hit;
     public static bool refillChecker;

@@ -27,7 +27,7 @@ public class HelliEffect : MonoBehaviour
         {
             foreach (Component c in components)
             {
-                if ((c).GetType() == typeof(Transform))
+                if (c.GetType() == typeof(Transform))
                 {
                     Debug.Log("Transform is here");
                     continue;

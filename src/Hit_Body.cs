@@ -48,7 +48,7 @@ public class Hit_Body : AS_BulletHiter
 		// bullet's forward direction scaled by HitForce, and Random.Range(0, 2) with int bounds
 		// gives 0 or 1 because the upper bound is excluded.
 		if(RootObject.GetComponent<Status>())
-		RootObject.GetComponent<Status>().ApplyDamage(bullet.Damage, bullet.transform.forward * (float)bullet.HitForce, Random.Range(0, 2));
+		RootObject.GetComponent<Status>().ApplyDamage(bullet.Damage, bullet.transform.forward * bullet.HitForce, Random.Range(0, 2));
 		          
 		AddAudio(hit.point);
 		
@@ -199,7 +199,7 @@ public class Hit_Body : AS_BulletHiter
 		}
 
     }
-        private System.Collections.IEnumerator gamecomplete()
+        private IEnumerator gamecomplete()
         {
             // Waits 1.5 seconds of scaled time and does nothing else.
             yield return new WaitForSeconds(1.5f);
@@ -374,7 +374,7 @@ public class Hit_Body : AS_BulletHiter
 
 		}
         //fail
-        private System.Collections.IEnumerator lvlfailed()
+        private IEnumerator lvlfailed()
         {
             
             // WaitForSeconds uses scaled time, so during slow motion this 2-second wait lasts

@@ -38,7 +38,7 @@ public class Hit_Head : AS_BulletHiter
        // Damage is tripled, so 25 becomes 75. The last argument is always 2, whereas Hit_Body
        // passes 0 or 1.
        if(RootObject.GetComponent<Status>())
-       RootObject.GetComponent<Status>().ApplyDamage(bullet.Damage * 3, bullet.transform.forward * (float)bullet.HitForce, 2);
+       RootObject.GetComponent<Status>().ApplyDamage(bullet.Damage * 3, bullet.transform.forward * bullet.HitForce, 2);
        AddAudio(hit.point);
 
        base.OnHit(hit, bullet);

@@ -114,7 +114,7 @@ public class LevelStart : MonoBehaviour
                 bar2.playerHealth = false;
                	StartCoroutine("levelComplete");
             }
-			else if(!(check)){
+			else if(!check){
 			
 				// Set before the coroutine starts, so Update skips this branch on the next frame.
 				check = true;
