@@ -3,10 +3,6 @@ using UnityEngine;
 public class GunSelectionText : MonoBehaviour
 {
 
-    public GunSelectionText()
-    {
-    }
-
     void Start()
     {
     }
