@@ -14,7 +14,7 @@ public class CollisionDetection : MonoBehaviour {
 	{
 		if (collision.collider.tag == "Bullet")
 		{
-			Destroy (transform.gameObject,0.8f);
+			Destroy (gameObject,0.8f);
 		}
 	}
 }

@@ -59,10 +59,10 @@ public class DetectEnemyNum : MonoBehaviour
 	{
 		
 		Vector3 fwd = transform.TransformDirection (Vector3.forward * 2);
-        Debug.DrawRay(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, Color.red);
+        Debug.DrawRay(transform.position + frontoffSets, fwd, Color.red);
         // The offset is added in world space, so it does not turn with the object. The direction
         // vector has length 2, and the 2 after hit caps the ray at 2 units.
-        if (Physics.Raycast (transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, out hit, 2))
+        if (Physics.Raycast (transform.position + frontoffSets, fwd, out hit, 2))
         {
 			
 

@@ -105,10 +105,9 @@ public class Enemy2 : MonoBehaviour {
 		
 		
 	}
-	public float CalculateDistance(Vector3 Zombies,Vector3 target)
+	public float CalculateDistance(Vector3 position,Vector3 target)
 	{
-				float distance = Vector3.Distance (Zombies, target);
-				return distance;
+				return Vector3.Distance (position, target);
 	}
 	/// <summary>
 	/// Waits three seconds before taking health, then lets the next firing frame start another

@@ -249,7 +249,7 @@ public class GameDialogs : MonoBehaviour
         distanceMeter.isSniper = true;
         Btn_Sniper.SetActive(false);
         Btn_character.SetActive(true);
-        sniper.transform.position = new Vector3(sniperPos.transform.position.x, sniperPos.transform.position.y, sniperPos.transform.position.z);
+        sniper.transform.position = sniperPos.transform.position;
         sniper.transform.rotation = sniperPos.transform.rotation;
         character.SetActive(false);
         joyStick.SetActive(false);

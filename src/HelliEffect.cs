@@ -10,8 +10,7 @@ public class HelliEffect : MonoBehaviour
     void Start()
     {
         components = new List<Component>();
-        Component[] comps = GetComponents<Component>();
-        foreach (Component c in comps)
+        foreach (Component c in GetComponents<Component>())
         {
             if (c != this)
             {
@@ -35,7 +34,7 @@ public class HelliEffect : MonoBehaviour
                 MonoBehaviour cs = c as MonoBehaviour;
                 if (cs == null) continue;
                 cs.enabled = false;
-                Debug.Log(cs.GetComponent<MonoBehaviour>().name);
+                Debug.Log(cs.name);
             }
         }
     }

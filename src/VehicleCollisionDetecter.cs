@@ -113,13 +113,13 @@ public class VehicleCollisionDetecter : MonoBehaviour
     }
     void OnTriggerEnter(Collider col)
     {
-        if (col.GetComponent<Collider>().tag == "carDes")
+        if (col.tag == "carDes")
         {
             carArrow.SetActive(false);
             playerHearts.SetActive(false);
             GameObject.Find("carDestination").SetActive(false);
             gameObject.GetComponent<Rigidbody>().isKinematic = true;
-            player.transform.position = new Vector3(playerCube.transform.position.x, playerCube.transform.position.y, playerCube.transform.position.z);
+            player.transform.position = playerCube.transform.position;
             joyStick.SetActive(true);
             carCharacter.SetActive(false);
             player.SetActive(true);
@@ -133,14 +133,14 @@ public class VehicleCollisionDetecter : MonoBehaviour
 
             left.GetComponent<Image>().enabled = false;
         }
-        else if (col.GetComponent<Collider>().tag == "shutter")
+        else if (col.tag == "shutter")
         {
             print("shuter");
-            col.GetComponent<Collider>().gameObject.SetActive(false);
+            col.gameObject.SetActive(false);
             garageShutter.GetComponent<Animation>().Play();
 
         }
-        else if (col.GetComponent<Collider>().tag == "garageDes")
+        else if (col.tag == "garageDes")
         {
             print("shuter");
             carDes.SetActive(false);

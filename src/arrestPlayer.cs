@@ -20,8 +20,8 @@ public class arrestPlayer : MonoBehaviour {
     {
         //--------------------------------------- front raycast-------------------------------------------------
         Vector3 frontRaycastpos = transform.TransformDirection(Vector3.forward) * 1;
-        Debug.DrawRay((transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z)), frontRaycastpos, Color.red);
-        if (Physics.Raycast(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), frontRaycastpos, out hit, 1))
+        Debug.DrawRay(transform.position + frontoffSets, frontRaycastpos, Color.red);
+        if (Physics.Raycast(transform.position + frontoffSets, frontRaycastpos, out hit, 1))
         {
             if (hit.collider.tag == "Player")
             {

@@ -3,7 +3,6 @@ using System.Collections;
 
 public class bar : MonoBehaviour {
     
-    Vector3 zz;
 
     public GameObject btnhealth;
     public static bool healtbtnchecker;
@@ -144,9 +143,8 @@ public class bar : MonoBehaviour {
         
 
 
-        zz=transform.localScale;
 		healtbtnchecker = true;
-		  if(zz.x<0f)
+		  if(transform.localScale.x<0f)
 		     {
 			print ("ok");
 			barstop=true;

@@ -23,8 +23,8 @@ public class bottomRaycast : MonoBehaviour {
     {
         //--------------------------------------- bottom raycast-------------------------------------------------
         Vector3 frontRaycastpos = transform.TransformDirection(Vector3.down) * 1.5f;
-        Debug.DrawRay((transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z)), frontRaycastpos, Color.red);
-        if (Physics.Raycast(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), frontRaycastpos, out hit, 1.5f))
+        Debug.DrawRay(transform.position + frontoffSets, frontRaycastpos, Color.red);
+        if (Physics.Raycast(transform.position + frontoffSets, frontRaycastpos, out hit, 1.5f))
         {
 
             if (hit.collider.tag == "crash")

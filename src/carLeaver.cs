@@ -39,7 +39,7 @@ public class carLeaver : MonoBehaviour
 
         if (carPicker.carTag == 1)
         {
-            player.transform.position = new Vector3(playerCube1.transform.position.x, playerCube1.transform.position.y, playerCube1.transform.position.z);
+            player.transform.position = playerCube1.transform.position;
             dummyCar1.transform.position = new Vector3(car1.transform.position.x, player.transform.position.y, car1.transform.position.z);
             dummyCar1.transform.rotation = car1.transform.rotation;
             car1.SetActive(false);
@@ -70,7 +70,7 @@ public class carLeaver : MonoBehaviour
         }
         if (carPicker.carTag == 2)
         {
-            player.transform.position = new Vector3(playerCube2.transform.position.x, playerCube2.transform.position.y, playerCube2.transform.position.z);
+            player.transform.position = playerCube2.transform.position;
             dummyCar2.transform.position = new Vector3(car2.transform.position.x, player.transform.position.y, car2.transform.position.z);
             dummyCar2.transform.rotation = car2.transform.rotation;
             car2.SetActive(false);
@@ -100,7 +100,7 @@ public class carLeaver : MonoBehaviour
         }
         if (carPicker.carTag == 3)
         {
-            player.transform.position = new Vector3(playerCube3.transform.position.x, playerCube3.transform.position.y, playerCube3.transform.position.z);
+            player.transform.position = playerCube3.transform.position;
             dummyCar3.transform.position = new Vector3(car3.transform.position.x, player.transform.position.y + 0.6f, car3.transform.position.z);
             dummyCar3.transform.rotation = car3.transform.rotation;
             car3.SetActive(false);
@@ -127,7 +127,7 @@ public class carLeaver : MonoBehaviour
         }
         if (carPicker.carTag == 4)
         {
-            player.transform.position = new Vector3(playerCube4.transform.position.x, playerCube4.transform.position.y, playerCube4.transform.position.z);
+            player.transform.position = playerCube4.transform.position;
             dummyCar4.transform.position = new Vector3(car4.transform.position.x, player.transform.position.y + 0.797f, car4.transform.position.z);
             dummyCar4.transform.rotation = car4.transform.rotation;
             car4.SetActive(false);
@@ -156,7 +156,7 @@ public class carLeaver : MonoBehaviour
         }
         if (carPicker.carTag == 5)
         {
-            player.transform.position = new Vector3(playerCube5.transform.position.x, playerCube5.transform.position.y, playerCube5.transform.position.z);
+            player.transform.position = playerCube5.transform.position;
             dummyCar5.transform.position = new Vector3(car5.transform.position.x, player.transform.position.y - 0.183f, car5.transform.position.z);
             dummyCar5.transform.rotation = car5.transform.rotation;
             car5.SetActive(false);

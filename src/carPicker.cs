@@ -91,7 +91,7 @@ public class carPicker : MonoBehaviour {
 				selectedCar = car1;
 				// Copies the parked car's world position and rotation so the drivable car appears
 				// exactly where the parked one stood.
-				car1.transform.position = new Vector3 (hit.transform.position.x, hit.transform.position.y, hit.transform.position.z);
+				car1.transform.position = hit.transform.position;
 				car1.transform.rotation = hit.transform.rotation;
 				dummyCar1.SetActive (false);
 				//Switch cameras
@@ -117,7 +117,7 @@ public class carPicker : MonoBehaviour {
 			if (carTag == 2) {
 				// Same steps as tag 1, using car2 and dummyCar2.
 				selectedCar = car2;
-				car2.transform.position = new Vector3 (hit.transform.position.x, hit.transform.position.y, hit.transform.position.z);
+				car2.transform.position = hit.transform.position;
 				car2.transform.rotation = hit.transform.rotation;
 				dummyCar2.SetActive (false);
 				//Switch cameras
@@ -139,7 +139,7 @@ public class carPicker : MonoBehaviour {
 
 			if (carTag== 3) {
 				selectedCar = car3;
-				car3.transform.position = new Vector3 (hit.transform.position.x, hit.transform.position.y, hit.transform.position.z);
+				car3.transform.position = hit.transform.position;
 				car3.transform.rotation = hit.transform.rotation;
 				dummyCar3.SetActive (false);
 				//Switch cameras
@@ -161,7 +161,7 @@ public class carPicker : MonoBehaviour {
 
 			if (carTag == 4) {
 				selectedCar = car4;
-				car4.transform.position = new Vector3 (hit.transform.position.x, hit.transform.position.y, hit.transform.position.z);
+				car4.transform.position = hit.transform.position;
 				car4.transform.rotation = hit.transform.rotation;
 				dummyCar4.SetActive (false);
 				//Switch cameras
@@ -183,7 +183,7 @@ public class carPicker : MonoBehaviour {
 
 			if (carTag == 5) {
 				selectedCar = car5;
-				car5.transform.position = new Vector3 (hit.transform.position.x, hit.transform.position.y, hit.transform.position.z);
+				car5.transform.position = hit.transform.position;
 				car5.transform.rotation = hit.transform.rotation;
 				dummyCar5.SetActive (false);
 				//Switch cameras

@@ -784,8 +784,8 @@ public class enemyDetector : MonoBehaviour
 			if(enemyLifeCount == 1)
 			{
 				
-				if(Enemies[DetectEnemyNum.enemyTag-1].transform.GetChild(0).transform.GetChild(0).gameObject)
-				{Enemies[DetectEnemyNum.enemyTag-1].transform.GetChild(0).transform.GetChild(0).GetComponent<MeshRenderer>().material = newMaterial;}
+				if(Enemies[DetectEnemyNum.enemyTag-1].transform.GetChild(0).GetChild(0).gameObject)
+				{Enemies[DetectEnemyNum.enemyTag-1].transform.GetChild(0).GetChild(0).GetComponent<MeshRenderer>().material = newMaterial;}
 				else
 				{	
 					enemyLifeCount = 2;					
@@ -793,8 +793,8 @@ public class enemyDetector : MonoBehaviour
 			}		
 			if(enemyLifeCount == 2)
 			{
-				if(Enemies[DetectEnemyNum.enemyTag-1].transform.GetChild(0).transform.GetChild(1).gameObject)
-				{Enemies[DetectEnemyNum.enemyTag-1].transform.GetChild(0).transform.GetChild(1).GetComponent<MeshRenderer>().material = newMaterial;}
+				if(Enemies[DetectEnemyNum.enemyTag-1].transform.GetChild(0).GetChild(1).gameObject)
+				{Enemies[DetectEnemyNum.enemyTag-1].transform.GetChild(0).GetChild(1).GetComponent<MeshRenderer>().material = newMaterial;}
 				else
 				{
 					enemyLifeCount = 3;					

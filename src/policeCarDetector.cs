@@ -20,8 +20,8 @@ public class policeCarDetector : MonoBehaviour
 
 
         Vector3 fwd = transform.TransformDirection(Vector3.forward * 10.0f);
-        Debug.DrawRay(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, Color.red);
-        if(Physics.Raycast(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 10.0f) && hit.collider.tag=="police")
+        Debug.DrawRay(transform.position + frontoffSets, fwd, Color.red);
+        if(Physics.Raycast(transform.position + frontoffSets, fwd, out hit, 10.0f) && hit.collider.tag=="police")
         {
 
             transform.GetComponentInParent<charterscript2>().enabled = false;

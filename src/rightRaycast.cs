@@ -23,8 +23,8 @@ public class rightRaycast : MonoBehaviour
 
 
         Vector3 fwd = transform.TransformDirection(Vector3.right * 13.0f);
-        Debug.DrawRay(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, Color.red);
-        if (Physics.Raycast(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 13.0f) && hit.collider.tag == "crash")
+        Debug.DrawRay(transform.position + frontoffSets, fwd, Color.red);
+        if (Physics.Raycast(transform.position + frontoffSets, fwd, out hit, 13.0f) && hit.collider.tag == "crash")
         {
             Dead();
             

@@ -1,7 +1,6 @@
 using UnityEngine;
 public class s : MonoBehaviour {
 	private Transform Target;
-	private Transform tt;
 	private bool b,b2,b3,b4,b5;
 
 	// Use this for initialization
@@ -18,31 +17,26 @@ public class s : MonoBehaviour {
 		
 		if(Hit_Body.ene1==true&&b==false)
 		{
-			tt = GameObject.FindGameObjectWithTag ("t1").transform;
-			Destroy(tt.gameObject, 0.02f);
+			Destroy(GameObject.FindGameObjectWithTag ("t1"), 0.02f);
 			b =true;
 		}
 		if(Hit_Body.ene2==true&&b2==false)
 		{
-			tt = GameObject.FindGameObjectWithTag ("t2").transform;
-			Destroy(tt.gameObject, 0.02f);
+			Destroy(GameObject.FindGameObjectWithTag ("t2"), 0.02f);
 			b2 =true;
 		}
 		if(Hit_Body.ene3==true&&b3==false)
 		{
-			tt = GameObject.FindGameObjectWithTag ("t3").transform;
-			Destroy(tt.gameObject, 0.02f);
+			Destroy(GameObject.FindGameObjectWithTag ("t3"), 0.02f);
 			b3 =true;
 		}if(Hit_Body.ene4==true&&b4==false)
 		{
-			tt = GameObject.FindGameObjectWithTag ("t4").transform;
-			Destroy(tt.gameObject, 0.02f);
+			Destroy(GameObject.FindGameObjectWithTag ("t4"), 0.02f);
 			b4 =true;
 		}
 		if(Hit_Body.ene5==true&&b5==false)
 		{
-			tt = GameObject.FindGameObjectWithTag ("t5").transform;
-			Destroy(tt.gameObject, 0.02f);
+			Destroy(GameObject.FindGameObjectWithTag ("t5"), 0.02f);
 			b5 =true;
 		}
 	}
