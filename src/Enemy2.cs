@@ -18,7 +18,7 @@ public class Enemy2 : MonoBehaviour {
 	public float farDist = 5.0f;
 	RaycastHit hit;
 	bool isHit;
-	PlayerHealthScript PHS;
+	PlayerHealthScript playerHealth;
 	public Transform fireSpark;
 	public bool fireSparkCheck;
 	public AudioClip enemyshootingSound;
@@ -29,22 +29,22 @@ public class Enemy2 : MonoBehaviour {
 	/// The point the enemy faces. Normally it takes the enemy's own height, so the enemy turns only
 	/// around the vertical axis.
 	/// </summary>
-	Vector3 BoundLook;
+	Vector3 lookPoint;
 	// Use this for initialization
 	void Start () {
 		isHit = false;
 		Target = GameObject.FindGameObjectWithTag ("Player").transform;
-		PHS = FindObjectOfType (typeof(PlayerHealthScript)) as PlayerHealthScript;
+		playerHealth = FindObjectOfType (typeof(PlayerHealthScript)) as PlayerHealthScript;
 		Myself.GetComponent<Animation>().CrossFade (animationPlay, 0.3f);
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		BoundLook = new Vector3 (Target.position.x, Myself.transform.position.y, Target.position.z);
+		lookPoint = new Vector3 (Target.position.x, Myself.transform.position.y, Target.position.z);
 		if (FPSInputController.check == 1) {
 				// While firing, it takes the player's height instead, so the enemy also tilts up
 				// or down to aim.
-				BoundLook = new Vector3 (Target.position.x, Target.transform.position.y, Target.position.z);
+				lookPoint = new Vector3 (Target.position.x, Target.transform.position.y, Target.position.z);
 						transform.GetComponent<Animation>().Play("Fire_standing");
 						Myself.GetComponent<Rigidbody>().isKinematic = true;
 						Myself.GetComponent<CharterScript>().enabled= false;
@@ -61,7 +61,7 @@ public class Enemy2 : MonoBehaviour {
 				 				}
 						 
 						}
-						transform.LookAt (BoundLook);		
+						transform.LookAt (lookPoint);		
 						// isHit stays true until Decrease ends, so one health loss happens per
 						// three seconds of firing.
 						if (isHit == false) {
@@ -116,7 +116,7 @@ public class Enemy2 : MonoBehaviour {
 	IEnumerator Decrease()
 	{
 			yield return new WaitForSeconds (3.0f);
-			PHS.HealthReduce ();
+			playerHealth.HealthReduce ();
 			isHit = false;
 	}
 }

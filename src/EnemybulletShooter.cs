@@ -9,12 +9,12 @@ public class EnemybulletShooter : MonoBehaviour {
 
 	public Transform spawner;
 	public Transform bullet;
-	float timetofire;
+	float lastShotTime;
 	
 	// Use this for initialization
 	void Start () {
 		// Timing starts at scene start, so the first shot is possible only after half a second.
-		timetofire = Time.time;
+		lastShotTime = Time.time;
 	}
 	
 	// Update is called once per frame
@@ -22,14 +22,14 @@ public class EnemybulletShooter : MonoBehaviour {
 		
 	
 		
-		if(Input.GetKeyDown("return") && timetofire + 0.5f < Time.time)
+		if(Input.GetKeyDown("return") && lastShotTime + 0.5f < Time.time)
 		{
-			GameObject kk = (GameObject) Instantiate(bullet.gameObject, spawner.transform.position, spawner.transform.rotation);
-			kk.GetComponent<Rigidbody>().velocity = transform.forward * 100;
+			GameObject firedBullet = (GameObject) Instantiate(bullet.gameObject, spawner.transform.position, spawner.transform.rotation);
+			firedBullet.GetComponent<Rigidbody>().velocity = transform.forward * 100;
 			
 			// Stores the time of the last shot, which the half-second check above compares
 			// against.
-			timetofire = Time.time;
+			lastShotTime = Time.time;
 
 		}
 		

@@ -4,16 +4,16 @@ public class GamePlayScript : MonoBehaviour
 {
 
     GameObject timer;
-    Timer t;
+    Timer templateTimer;
 
     // Use this for initialization
     void Start()
     {
         timer = new GameObject("timerForgame");
-        t = timer.AddComponent<Timer>();
+        templateTimer = timer.AddComponent<Timer>();
         timer.SetActive(false);
         gametime(12);
-        t.Start();
+        templateTimer.Start();
 
     }
 
@@ -22,12 +22,12 @@ public class GamePlayScript : MonoBehaviour
     {
     }
 
-    Timer gametime(int t)
+    Timer gametime(int seconds)
     {
-        GameObject chk = (GameObject)Instantiate(timer, Vector3.zero, Quaternion.identity);
-        chk.SetActive(true);
-        Timer ck = chk.GetComponent<Timer>();
-        ck.SetTimeDuration(t);
-        return ck;
+        GameObject timerObject = (GameObject)Instantiate(timer, Vector3.zero, Quaternion.identity);
+        timerObject.SetActive(true);
+        Timer gameTimer = timerObject.GetComponent<Timer>();
+        gameTimer.SetTimeDuration(seconds);
+        return gameTimer;
     }
 }

@@ -13,7 +13,7 @@ public class HelliFollow : MonoBehaviour
     public bool checkCol;
     public bool fadeOutMusicCheck;
     bool colCheck;
-    float audio1Volume = 1.0f;
+    float soundVolume = 1.0f;
 
 
     public bool IsFollow
@@ -61,9 +61,9 @@ public class HelliFollow : MonoBehaviour
 
     void FadeOut()
     {
-        if (audio1Volume > 0.1f)
+        if (soundVolume > 0.1f)
         {
-            audio1Volume -= 0.2f * Time.deltaTime;
+            soundVolume -= 0.2f * Time.deltaTime;
 
         }
         else

@@ -12,7 +12,7 @@ public class HelliTarget : MonoBehaviour
     public Transform hellicopter;
 
 
-    float audio1Volume = 1.0f;
+    float soundVolume = 1.0f;
 
     // Use this for initialization
     void Start()
@@ -56,10 +56,10 @@ public class HelliTarget : MonoBehaviour
 
     void FadeOut()
     {
-        if (audio1Volume > 0.1f)
+        if (soundVolume > 0.1f)
         {
-            audio1Volume -= 0.2f * Time.deltaTime;
-            hellisound.volume = audio1Volume;
+            soundVolume -= 0.2f * Time.deltaTime;
+            hellisound.volume = soundVolume;
         }
         else
             fadeOutMusicCheck = false;

@@ -1,7 +1,7 @@
 using UnityEngine;
 public class s : MonoBehaviour {
 	private Transform Target;
-	private bool b,b2,b3,b4,b5;
+	private bool t1Removed,t2Removed,t3Removed,t4Removed,t5Removed;
 
 	// Use this for initialization
 	void Start () 
@@ -15,29 +15,29 @@ public class s : MonoBehaviour {
 
 		transform.LookAt (Target);
 		
-		if(Hit_Body.ene1==true&&b==false)
+		if(Hit_Body.ene1==true&&t1Removed==false)
 		{
 			Destroy(GameObject.FindGameObjectWithTag ("t1"), 0.02f);
-			b =true;
+			t1Removed =true;
 		}
-		if(Hit_Body.ene2==true&&b2==false)
+		if(Hit_Body.ene2==true&&t2Removed==false)
 		{
 			Destroy(GameObject.FindGameObjectWithTag ("t2"), 0.02f);
-			b2 =true;
+			t2Removed =true;
 		}
-		if(Hit_Body.ene3==true&&b3==false)
+		if(Hit_Body.ene3==true&&t3Removed==false)
 		{
 			Destroy(GameObject.FindGameObjectWithTag ("t3"), 0.02f);
-			b3 =true;
-		}if(Hit_Body.ene4==true&&b4==false)
+			t3Removed =true;
+		}if(Hit_Body.ene4==true&&t4Removed==false)
 		{
 			Destroy(GameObject.FindGameObjectWithTag ("t4"), 0.02f);
-			b4 =true;
+			t4Removed =true;
 		}
-		if(Hit_Body.ene5==true&&b5==false)
+		if(Hit_Body.ene5==true&&t5Removed==false)
 		{
 			Destroy(GameObject.FindGameObjectWithTag ("t5"), 0.02f);
-			b5 =true;
+			t5Removed =true;
 		}
 	}
 }
