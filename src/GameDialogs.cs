@@ -183,14 +183,14 @@ public class GameDialogs : MonoBehaviour
         DisableVehControls(false);
         ShowAdd();
     }
-    public void Dia_Paused(bool a)
+    public void Dia_Paused(bool isPaused)
     {
         AudioListener.volume = 0;
-        bar.gamepaused = a;
+        bar.gamepaused = isPaused;
         Time.timeScale = 0;
-        paused.SetActive(a);
-        allBG.SetActive(a);
-        DisableVehControls(!a);
+        paused.SetActive(isPaused);
+        allBG.SetActive(isPaused);
+        DisableVehControls(!isPaused);
     }
     public void Dia_GameOver()
     {
@@ -210,15 +210,15 @@ public class GameDialogs : MonoBehaviour
         DisableVehControls(false);
         ShowAdd();
     }
-    public void DisableVehControls(bool a)
+    public void DisableVehControls(bool enable)
     {
-        Player.SetActive(a);
+        Player.SetActive(enable);
         if (!TimeController.isSniper)
         {
-            joyStick.SetActive(a);
+            joyStick.SetActive(enable);
         }
-        btn_Punch.SetActive(a);
-        playerhealth.barstop = !a;
+        btn_Punch.SetActive(enable);
+        playerhealth.barstop = !enable;
     }
     public void Btn_Main()
     {

@@ -11,7 +11,7 @@ public class GunSelection : MonoBehaviour {
 	bool IscurrentGunLocked; // used to keep track of locked state
 	int Totalscore; // total score from Prefs
 	int[] gunPoints;// list of points for each Gun
-	int temp; 
+	int selectedGun; 
 	public GameObject right; // right arrow button
 	public GameObject left; // left arrow button
 	RaycastHit hit;
@@ -44,7 +44,7 @@ public class GunSelection : MonoBehaviour {
 		Currentindex = 0;
 
 		//Gun0 is default
-		PlayerPrefs.SetInt("Gun"+temp,1);
+		PlayerPrefs.SetInt("Gun"+selectedGun,1);
 
 	}
 
@@ -65,7 +65,7 @@ public class GunSelection : MonoBehaviour {
 						Guns[Currentindex].SetActive(false);//disabling current gun at list
 						Currentindex--;//decrementing index
 						Guns[Currentindex].SetActive(true);//displaying Gun at this index
-						temp = Currentindex;
+						selectedGun = Currentindex;
 					}
 				}
 			
@@ -77,8 +77,8 @@ public class GunSelection : MonoBehaviour {
 						Currentindex++;//incrementing the index
 						Guns[Currentindex].SetActive(true);//displaying Gun at this index
 						if(Currentindex>0){
-							temp = Currentindex;
-						}//saving in temporary case of click events for setting Gun Prefs success
+							selectedGun = Currentindex;
+						}//keeping the shown gun for buying and its Gun Prefs
 					}
 				}
 				if(hit.collider.gameObject == Select){//if select is clicked then load next level
@@ -88,8 +88,8 @@ public class GunSelection : MonoBehaviour {
 				}
 				if(hit.collider.gameObject == buyButton){//pass index and check if buying is possible
 					
-					CheckLocked(temp);//passing index to check locked state
-					Debug.Log(temp);
+					CheckLocked(selectedGun);//passing index to check locked state
+					Debug.Log(selectedGun);
 				}
 				if(hit.collider.gameObject == backButton)
 				{
@@ -100,7 +100,7 @@ public class GunSelection : MonoBehaviour {
 
 
 		}
-		if(PlayerPrefs.GetInt("Gun"+temp)==1){//if Gun is Unlocked then hide the locked text else show it and set locked state as false
+		if(PlayerPrefs.GetInt("Gun"+selectedGun)==1){//if Gun is Unlocked then hide the locked text else show it and set locked state as false
 			Locked.SetActive(false);
 			IscurrentGunLocked = false;
 		}
@@ -118,7 +118,7 @@ public class GunSelection : MonoBehaviour {
 		if(Totalscore>gunPoints[current]&&current>0){//if gun is purchacable then enable it and hide locked text
 			Debug.Log("here");
 			IscurrentGunLocked = false;
-			PlayerPrefs.SetInt("Gun"+temp,1);
+			PlayerPrefs.SetInt("Gun"+selectedGun,1);
 		}
 		else{
 			IscurrentGunLocked = true;

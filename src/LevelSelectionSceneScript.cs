@@ -86,18 +86,18 @@ public class LevelSelectionSceneScript : MonoBehaviour
 	
 	
 	
-	 public void CheckLevelLocked(int temp)
+	 public void CheckLevelLocked(int picture)
 	{
 		
 		GetComponent<AudioSource>().PlayOneShot(sound_touch);
 		
 	  // Picture indexes are zero-based, so with unlockedLevels at 3, pictures 0 to 2 pass. Picture
-	  // temp loads scene temp+3: picture 0 is scene 3.
-	  if(temp < unlockedLevels)
+	  // n loads scene n+3: picture 0 is scene 3.
+	  if(picture < unlockedLevels)
 	  { 
 		  PlayerPrefs.Save();
 		loading.SetActive(true);
-				Application.LoadLevel(temp+3);
+				Application.LoadLevel(picture+3);
 	  }
 		else
 		{
@@ -108,10 +108,10 @@ public class LevelSelectionSceneScript : MonoBehaviour
 	}
 	
 	
-	public void LevelLockDisplay(int temp)
+	public void LevelLockDisplay(int unlocked)
 	{
-	// Entries below temp are left as they were; with temp 1, only Locks[0] is not activated.
-	for (int i = temp; i < Locks.Length; i++)
+	// Entries below unlocked are left as they were; with unlocked 1, only Locks[0] is not activated.
+	for (int i = unlocked; i < Locks.Length; i++)
 	     {
 		   Locks[i].SetActive(true);
 		   

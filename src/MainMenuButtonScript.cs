@@ -95,10 +95,10 @@ public class MainMenuButtonScript : MonoBehaviour
         Application.LoadLevel(Application.loadedLevel+2);
     }
 
-    IEnumerator ChangeButtonState(GameObject gob)
+    IEnumerator ChangeButtonState(GameObject button)
     {
         yield return new WaitForSeconds(0.2f);
-        gob.GetComponent<SpriteRenderer>().color = Color.white;
+        button.GetComponent<SpriteRenderer>().color = Color.white;
 
     }
 }
