@@ -38,7 +38,7 @@ public class DetectEnemyNum : MonoBehaviour
     public static int carCounter;
 
 	public static GameObject target;
-    GameObject obj;
+    GameObject police;
 
 
 	void Start () 
@@ -99,11 +99,11 @@ public class DetectEnemyNum : MonoBehaviour
                 bar2.playerHealth = false;
             }
             
-            if(hit.collider.tag=="police" && obj != hit.collider.gameObject)
+            if(hit.collider.tag=="police" && police != hit.collider.gameObject)
             {
                 enemyDetector.aniController = true;
                 transform.GetComponentInParent<Animation>().CrossFade("kick");
-                obj = hit.collider.gameObject;
+                police = hit.collider.gameObject;
                 StartCoroutine("delay");
                 
 
@@ -117,11 +117,11 @@ public class DetectEnemyNum : MonoBehaviour
     {
         yield return new WaitForSeconds(1f);
         // Slides the police object to a local z of 0.1821, using iTween's default timing.
-        iTween.MoveTo(obj, iTween.Hash("z", 0.1821f, "islocal", true));
+        iTween.MoveTo(police, iTween.Hash("z", 0.1821f, "islocal", true));
         yield return new WaitForSeconds(1f);
         // The new tag means the ray no longer matches the police check, so no new kick or delay
         // starts on this object.
-        obj.tag = "done";
+        police.tag = "done";
 
 		hasEscaped = true;
 

@@ -59,9 +59,9 @@ public class Hit_Body : AS_BulletHiter
         // collider was hit then. The blocks are independent ifs, so one hit can run several of them.
         if (hit.collider.gameObject.tag == "ene1"|| Hit_Head.head1)
         {
-            obj = hit.collider.gameObject;
+            hitEnemy = hit.collider.gameObject;
             // The react animation and startAni only run while hp is above 1. The hit collider must
-            // carry Status and Animation components, and it is stored in obj for startAni.
+            // carry Status and Animation components, and it is stored in hitEnemy for startAni.
             if (hit.collider.gameObject.GetComponent<Status>().hp > 1)
             {
                 hit.collider.gameObject.GetComponent<Animation>().Play("react");
@@ -74,7 +74,7 @@ public class Hit_Body : AS_BulletHiter
         }
         if (hit.collider.gameObject.tag == "ene2" || Hit_Head.head2)
         {
-            obj = hit.collider.gameObject;
+            hitEnemy = hit.collider.gameObject;
             if (hit.collider.gameObject.GetComponent<Status>().hp > 1)
             {
                 hit.collider.gameObject.GetComponent<Animation>().Play("react");
@@ -85,7 +85,7 @@ public class Hit_Body : AS_BulletHiter
         }
         if (hit.collider.gameObject.tag == "ene3" || Hit_Head.head3)
         {
-            obj = hit.collider.gameObject;
+            hitEnemy = hit.collider.gameObject;
             if (hit.collider.gameObject.GetComponent<Status>().hp > 1)
             {
                 hit.collider.gameObject.GetComponent<Animation>().Play("react");
@@ -96,7 +96,7 @@ public class Hit_Body : AS_BulletHiter
         }
         if (hit.collider.gameObject.tag == "ene4" || Hit_Head.head4)
         {
-            obj = hit.collider.gameObject;
+            hitEnemy = hit.collider.gameObject;
             if (hit.collider.gameObject.GetComponent<Status>().hp > 1)
             {
                 hit.collider.gameObject.GetComponent<Animation>().Play("react");
@@ -107,7 +107,7 @@ public class Hit_Body : AS_BulletHiter
         }
         if (hit.collider.gameObject.tag == "ene5" || Hit_Head.head5)
         {
-            obj = hit.collider.gameObject;
+            hitEnemy = hit.collider.gameObject;
             if (hit.collider.gameObject.GetComponent<Status>().hp > 1)
             {
                 hit.collider.gameObject.GetComponent<Animation>().Play("react");
@@ -118,7 +118,7 @@ public class Hit_Body : AS_BulletHiter
         }
         if (hit.collider.gameObject.tag == "ene6" || Hit_Head.head6)
         {
-            obj = hit.collider.gameObject;
+            hitEnemy = hit.collider.gameObject;
             if (hit.collider.gameObject.GetComponent<Status>().hp > 1)
             {
                 hit.collider.gameObject.GetComponent<Animation>().Play("react");
@@ -135,7 +135,7 @@ public class Hit_Body : AS_BulletHiter
         }
         if (hit.collider.gameObject.tag == "ene7" || Hit_Head.head7)
         {
-            obj = hit.collider.gameObject;
+            hitEnemy = hit.collider.gameObject;
             if (hit.collider.gameObject.GetComponent<Status>().hp > 1)
             {
                 hit.collider.gameObject.GetComponent<Animation>().Play("react");
@@ -146,7 +146,7 @@ public class Hit_Body : AS_BulletHiter
         }
         if (hit.collider.gameObject.tag == "ene8" || Hit_Head.head8)
         {
-            obj = hit.collider.gameObject;
+            hitEnemy = hit.collider.gameObject;
             if (hit.collider.gameObject.GetComponent<Status>().hp > 1)
             {
                 hit.collider.gameObject.GetComponent<Animation>().Play("react");
@@ -161,7 +161,7 @@ public class Hit_Body : AS_BulletHiter
         }
         if (hit.collider.gameObject.tag == "ene9" || Hit_Head.head9)
         {
-            obj = hit.collider.gameObject;
+            hitEnemy = hit.collider.gameObject;
             if (hit.collider.gameObject.GetComponent<Status>().hp > 1)
             {
                 hit.collider.gameObject.GetComponent<Animation>().Play("react");
@@ -172,7 +172,7 @@ public class Hit_Body : AS_BulletHiter
         }
         if (hit.collider.gameObject.tag == "ene10" || Hit_Head.head10)
         {
-            obj = hit.collider.gameObject;
+            hitEnemy = hit.collider.gameObject;
             if (hit.collider.gameObject.GetComponent<Status>().hp > 1)
             {
                 hit.collider.gameObject.GetComponent<Animation>().Play("react");
@@ -208,16 +208,16 @@ public class Hit_Body : AS_BulletHiter
 
         //anim
         private IEnumerator startAni() {
-        // After 0.7 seconds of scaled time, switches obj to walk if its charterscript2 is enabled,
-        // otherwise to attack. Because obj is one shared field, a second hit within that delay
-        // makes both coroutines act on the later target.
+        // After 0.7 seconds of scaled time, switches hitEnemy to walk if its charterscript2 is
+        // enabled, otherwise to attack. Because hitEnemy is one shared field, a second hit within
+        // that delay makes both coroutines act on the later target.
         yield return new WaitForSeconds(0.7f);
-        if (obj.GetComponent<charterscript2>().enabled)
+        if (hitEnemy.GetComponent<charterscript2>().enabled)
         {
-            obj.GetComponent<Animation>().Play("walk");
+            hitEnemy.GetComponent<Animation>().Play("walk");
         }
         else {
-            obj.GetComponent<Animation>().Play("attack");
+            hitEnemy.GetComponent<Animation>().Play("attack");
         }
     }
 		// Update is called once per frame
@@ -426,7 +426,7 @@ public class Hit_Body : AS_BulletHiter
         /// <summary>
         /// The last enemy collider hit, read by startAni after its delay.
         /// </summary>
-        private GameObject obj;
+        private GameObject hitEnemy;
         public GameObject text;
         public GameObject healtbox, healthboxbtn;
 }

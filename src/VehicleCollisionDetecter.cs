@@ -8,7 +8,7 @@ public class VehicleCollisionDetecter : MonoBehaviour
     public int lifeCount;
     public Material grayMaterial;
     bool isCollided;
-    int tag;
+    int carNumber;
     AudioSource audio;
     public AudioClip deathSound;
     public GameObject carcamera, carControlls, gas, back, left, right, handBrake, cartitlecontrolbutton;
@@ -73,9 +73,9 @@ public class VehicleCollisionDetecter : MonoBehaviour
         if (col.collider.tag == "car")
         {
             col.transform.GetComponentInParent<charterscript2>().enabled = false;
-            tag = col.collider.GetComponentInParent<charterscript2>().tag;
-            print("trafic car collided" + tag);
-            StartCoroutine("addCharterScripttoTraficCar", tag);
+            carNumber = col.collider.GetComponentInParent<charterscript2>().tag;
+            print("trafic car collided" + carNumber);
+            StartCoroutine("addCharterScripttoTraficCar", carNumber);
         }
         else if (col.collider.tag == "Enemy")
         {
@@ -182,10 +182,10 @@ public class VehicleCollisionDetecter : MonoBehaviour
         yield return new WaitForSeconds(1f);
         GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
     }
-    IEnumerator addCharterScripttoTraficCar(int tag)
+    IEnumerator addCharterScripttoTraficCar(int carNumber)
     {
         yield return new WaitForSeconds(3);
-        traficCars[tag - 1].GetComponent<charterscript2>().enabled = true;
+        traficCars[carNumber - 1].GetComponent<charterscript2>().enabled = true;
     }
 
 }
