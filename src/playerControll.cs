@@ -264,7 +264,7 @@ public class playerControll : MonoBehaviour
     }
     void OnTriggerExit(Collider col)
     {
-        if (col.GetComponent<Collider>().tag == "dd")
+        if (col.tag == "dd")
         {
 
         }
@@ -272,9 +272,9 @@ public class playerControll : MonoBehaviour
     }
     void OnTriggerEnter(Collider col)
     {
-        if (col.GetComponent<Collider>().tag == "indi")
+        if (col.tag == "indi")
         {
-            col.GetComponent<Collider>().gameObject.SetActive(false);
+            col.gameObject.SetActive(false);
             GetComponent<RadarSystem>().enabled = false;
             ene1.SetActive(true);
             ene7.SetActive(true);
@@ -286,9 +286,9 @@ public class playerControll : MonoBehaviour
             GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar2");
             StartCoroutine("level1Video2");
         }
-        if (col.GetComponent<Collider>().tag == "indi2")
+        if (col.tag == "indi2")
         {
-            col.GetComponent<Collider>().gameObject.SetActive(false);
+            col.gameObject.SetActive(false);
 
             GetComponent<RadarSystem>().enabled = false;
             ene1.SetActive(true);
@@ -302,8 +302,8 @@ public class playerControll : MonoBehaviour
             StartCoroutine("level2Video");
             
         }
-        if (col.GetComponent<Collider>().tag == "bcase")
-        {col.GetComponent<Collider>().gameObject.SetActive(false);
+        if (col.tag == "bcase")
+        {col.gameObject.SetActive(false);
             StartCoroutine("levelComplete");
         }
 
